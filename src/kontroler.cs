@@ -405,6 +405,7 @@ public class kontroler : MonoBehaviour {
 			{
 				if(lokacija == "jump")
 			 	{
+			 		ver=1;
 			 		jum= true;
 			 		
 			 	}
@@ -453,7 +454,7 @@ public class kontroler : MonoBehaviour {
 			 				 
 			 	Quaternion zaokruzena = transform.rotation;
 			 	Vector3 zaokruzeniUglovi = zaokruzena.eulerAngles;
-			 	zaokruzeniUglovi.y=UnityScript.Lang.UnityBuiltins.parseInt(transform.rotation.eulerAngles.y);
+			 	zaokruzeniUglovi.y=Mathf.Round(transform.rotation.eulerAngles.y);
 			 	zaokruzena.eulerAngles = zaokruzeniUglovi;
 			 	transform.rotation = zaokruzena;
 			 	

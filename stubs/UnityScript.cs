@@ -18,8 +18,5 @@ namespace UnityScript.Lang
     public static class UnityBuiltins
     {
         public static int parseInt(string value) => int.Parse(value);
-
-        /// <summary>The whole part, as the float's fraction is cut off.</summary>
-        public static int parseInt(float value) => (int)value;
     }
 }

@@ -244,6 +244,23 @@ public class GameTests
         Engine.Run(0.2f);
         Assert.True(At("model1").y > 1.8f);
         Assert.Equal(Color.green, Colour(GameObject.Find("jump")));
+
+        // A yaw read back a hair under a whole angle turns to the whole angle, and a jump facing 180 keeps the run.
+        RunPast(At("right").z);
+        var model = GameObject.Find("model1").transform;
+        model.rotation = new Quaternion { eulerAngles = new Vector3(0, 359.9999f, 0) };
+        Program.Tap();
+        Engine.Run(0.05f);
+        Assert.Equal(90f, model.rotation.eulerAngles.y);
+        Program.Tap();
+        Engine.Run(0.05f);
+        Assert.Equal(180f, model.rotation.eulerAngles.y);
+        GameObject.Find("jump").transform.position = model.position;
+        Engine.Run(0.05f);
+        float z = model.position.z;
+        Program.Tap();
+        Engine.Run(0.2f);
+        Assert.True(model.position.z > z);
     }
 
     [Fact]
