@@ -247,7 +247,7 @@ public class GameTests
 
         // A yaw read back a hair under a whole angle turns to the whole angle, and a jump facing 180 keeps the run.
         RunPast(At("right").z);
-        var model = GameObject.Find("model1").transform;
+        var model = Player.transform;
         model.rotation = new Quaternion { eulerAngles = new Vector3(0, 359.9999f, 0) };
         Program.Tap();
         Engine.Run(0.05f);
