@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -28,7 +27,7 @@ public class ManagerPlatformer
 
     public static ManagerPlatformer GetInstance()
     {
-        if (RuntimeServices.EqualityOperator(Instance, null)) Instance = new ManagerPlatformer();
+        if (Instance == null) Instance = new ManagerPlatformer();
         return Instance;
     }
 

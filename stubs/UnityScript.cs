@@ -1,13 +1,5 @@
-// Stand-in for UnityScript's runtime (Boo.Lang.Runtime and UnityScript.Lang), which scripts that
-// were first written in UnityScript still call.
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static bool EqualityOperator(object lhs, object rhs) => Equals(lhs, rhs);
-    }
-}
-
+// Stand-in for UnityScript's runtime (UnityScript.Lang), which scripts that were first written in
+// UnityScript still call.
 namespace UnityScript.Lang
 {
     /// <summary>UnityScript's growable array.</summary>
