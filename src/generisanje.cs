@@ -47,85 +47,84 @@ public class generisanje : MonoBehaviour
         {
             // Integer Range excludes its upper bound, so values run from 2 to 20 and map to
             // element1 through element19.
-            int num1 = UnityEngine.Random.Range(2, 21);
+            int izbor = UnityEngine.Random.Range(2, 21);
             // Even slots always get the empty piece, so gaps alternate with random pieces. Parity
             // uses the absolute index, so the pattern carries across batches.
-            if (index % 2 == 0) num1 = 0;
-            int num2 = num1;
-            switch (num2)
+            if (index % 2 == 0) izbor = 0;
+            switch (izbor)
             {
                 case 0:
                     // Every piece shares x = y = 0 and no rotation; only z, 20 per slot, separates
                     // them.
-                    Instantiate(elementPrazan, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(elementPrazan, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 1:
-                    Instantiate(elementStart, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(elementStart, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 2:
-                    Instantiate(element1, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element1, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 3:
-                    Instantiate(element2, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element2, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 4:
-                    Instantiate(element3, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element3, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 5:
-                    Instantiate(element4, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element4, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 6:
-                    Instantiate(element5, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element5, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 7:
-                    Instantiate(element6, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element6, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 8:
-                    Instantiate(element7, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element7, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 9:
-                    Instantiate(element8, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element8, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 10:
-                    Instantiate(element9, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element9, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 11:
-                    Instantiate(element10, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element10, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 12:
-                    Instantiate(element11, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element11, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 13:
-                    Instantiate(element12, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element12, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 14:
-                    Instantiate(element13, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element13, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 15:
-                    Instantiate(element14, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element14, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 16:
-                    Instantiate(element15, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element15, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 17:
-                    Instantiate(element16, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element16, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 18:
-                    Instantiate(element17, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element17, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 19:
-                    Instantiate(element18, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element18, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 20:
-                    Instantiate(element19, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element19, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 21:
-                    Instantiate(element19, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element19, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
             }
         }
         // The finish goes in the slot just past the last loop index.
-        Instantiate(elementFinalni, new Vector3(0.0f, 0.0f, (float)(brojElemenata * 20)), Quaternion.identity);
+        Instantiate(elementFinalni, new Vector3(0.0f, 0.0f, brojElemenata * 20), Quaternion.identity);
         // brojac holds the finish slot, and the next batch continues from there.
         brojac = brojElemenata;
     }
@@ -141,81 +140,80 @@ public class generisanje : MonoBehaviour
         // 240).
         for (int index = brojac + 1; index < brojElemenata; ++index)
         {
-            int num1 = UnityEngine.Random.Range(2, 21);
-            if (index % 2 == 0) num1 = 0;
-            int num2 = num1;
-            switch (num2)
+            int izbor = UnityEngine.Random.Range(2, 21);
+            if (index % 2 == 0) izbor = 0;
+            switch (izbor)
             {
                 case 0:
-                    Instantiate(elementPrazan, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(elementPrazan, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 1:
-                    Instantiate(elementStart, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(elementStart, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 2:
-                    Instantiate(element1, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element1, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 3:
-                    Instantiate(element2, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element2, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 4:
-                    Instantiate(element3, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element3, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 5:
-                    Instantiate(element4, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element4, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 6:
-                    Instantiate(element5, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element5, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 7:
-                    Instantiate(element6, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element6, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 8:
-                    Instantiate(element7, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element7, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 9:
-                    Instantiate(element8, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element8, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 10:
-                    Instantiate(element9, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element9, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 11:
-                    Instantiate(element10, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element10, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 12:
-                    Instantiate(element11, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element11, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 13:
-                    Instantiate(element12, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element12, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 14:
-                    Instantiate(element13, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element13, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 15:
-                    Instantiate(element14, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element14, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 16:
-                    Instantiate(element15, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element15, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 17:
-                    Instantiate(element16, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element16, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 18:
-                    Instantiate(element17, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element17, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 19:
-                    Instantiate(element18, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element18, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 20:
-                    Instantiate(element19, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element19, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
                 case 21:
-                    Instantiate(element19, new Vector3(0.0f, 0.0f, (float)(index * 20)), Quaternion.identity);
+                    Instantiate(element19, new Vector3(0.0f, 0.0f, index * 20), Quaternion.identity);
                     break;
             }
         }
         // Each call adds a new finish piece, and this class does not remove earlier ones.
-        Instantiate(elementFinalni, new Vector3(0.0f, 0.0f, (float)(brojElemenata * 20)), Quaternion.identity);
+        Instantiate(elementFinalni, new Vector3(0.0f, 0.0f, brojElemenata * 20), Quaternion.identity);
         brojac = brojElemenata;
     }
 }
