@@ -15,6 +15,6 @@ public class fullscreen : MonoBehaviour
     {
         // Centres the texture on its anchor and sizes it to the screen. Integer halving means a
         // width of 1081 starts at -540.
-        myGUITexture.pixelInset = new Rect((float)-(Screen.width / 2), (float)-(Screen.height / 2), (float)Screen.width, (float)Screen.height);
+        myGUITexture.pixelInset = new Rect(-(Screen.width / 2), -(Screen.height / 2), Screen.width, Screen.height);
     }
 }

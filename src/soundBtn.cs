@@ -4,8 +4,7 @@ public class soundBtn : UnityEngine.MonoBehaviour
 	public void Start()
 	{
 		// Picks the icon matching the current sound setting when the button appears.
-		bool boolE = true;
-		if (ManagerPlatformer.zvuk == boolE)
+		if (ManagerPlatformer.zvuk)
 		{
 			GetComponent<UnityEngine.GUITexture>().texture = (UnityEngine.Texture)(UnityEngine.Resources.Load("sound_on"));
 		}
@@ -22,8 +21,7 @@ public class soundBtn : UnityEngine.MonoBehaviour
 	public void OnMouseDown()
 	{
 		// Toggles volume, the stored flag and the icon together so they stay in step.
-		bool boolE = true;
-		if (ManagerPlatformer.zvuk == boolE)
+		if (ManagerPlatformer.zvuk)
 		{
 			UnityEngine.AudioListener.volume = 0;
 			ManagerPlatformer.zvuk = false;
