@@ -5,7 +5,7 @@ public class setingUp : UnityEngine.MonoBehaviour
 	{
 		// Loads saved state before the level label reads it.
 		ManagerPlatformer.dajStanje();
-		((UnityEngine.GUIText)(UnityEngine.GameObject.Find("lvlTxt").GetComponent(typeof(UnityEngine.GUIText)))).text = "Level " + (ManagerPlatformer.nivoOsvojen).ToString();
+		((UnityEngine.GUIText)(UnityEngine.GameObject.Find("lvlTxt").GetComponent(typeof(UnityEngine.GUIText)))).text = "Level " + ManagerPlatformer.nivoOsvojen.ToString();
 		// Waits one second so the buttons slide in after the scene appears.
 		yield return new UnityEngine.WaitForSeconds(1);
 		// Staggered times of 1, 1.3 and 1.5 seconds make buttons arrive one after another;
