@@ -1,5 +1,5 @@
-// Plays the game through the example's scenes: one test a job (J1 to J20 in JOBS.md), then the rules
-// that the jobs rest on. The game keeps state in static fields, so the tests run one at a time.
+// Plays the game through the example's scenes: one test for each thing a player does, then the rules
+// that those rest on. The game keeps state in static fields, so the tests run one at a time.
 using System;
 using System.IO;
 using System.Linq;
@@ -60,7 +60,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J01_MenuOpensWithSavedProgressAndSlidesTheButtonsIn()
+    public void MenuOpensWithSavedProgressAndSlidesTheButtonsIn()
     {
         Launch(0);
         Engine.Run(0.9f);
@@ -74,7 +74,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J02_PlayFadesAndLoadsTheLevel()
+    public void PlayFadesAndLoadsTheLevel()
     {
         Launch(0);
         Engine.Run(3);
@@ -87,7 +87,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J03_ResetSavesLevelOneKeepsDiamondsAndLoadsTheLevel()
+    public void ResetSavesLevelOneKeepsDiamondsAndLoadsTheLevel()
     {
         Launch(0, level: 5, diamonds: 70);
         Engine.Run(3);
@@ -100,7 +100,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J04_SoundButtonTogglesVolumeFlagAndIcon()
+    public void SoundButtonTogglesVolumeFlagAndIcon()
     {
         Launch(0);
         Engine.Run(3);
@@ -113,7 +113,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J05_PauseShowsThePauseScreenMutesAndFreezesTime()
+    public void PauseShowsThePauseScreenMutesAndFreezesTime()
     {
         Launch(0);
         Engine.Run(3);
@@ -127,7 +127,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J06_ContinueTakesThePauseScreenAwayAndUnmutesOnlyWithSoundOn()
+    public void ContinueTakesThePauseScreenAwayAndUnmutesOnlyWithSoundOn()
     {
         Launch(0);
         Engine.Run(3);
@@ -142,7 +142,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J07_BackToMenuRestoresTimeThenUnmutesAndLoadsTheMenu()
+    public void BackToMenuRestoresTimeThenUnmutesAndLoadsTheMenu()
     {
         Launch(1);
         Engine.Run(0.1f);
@@ -156,7 +156,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J08_QuitClosesTheGame()
+    public void QuitClosesTheGame()
     {
         Launch(0);
         Engine.Run(3);
@@ -166,7 +166,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J09_LevelOpensAtTheSavedLevel()
+    public void LevelOpensAtTheSavedLevel()
     {
         Launch(1, level: 37, diamonds: 150);
         Engine.Run(0.1f);
@@ -181,7 +181,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_InstructionsSlideAway()
+    public void InstructionsSlideAway()
     {
         Launch(1);
         Engine.Run(0.1f);
@@ -192,7 +192,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J11_StarterTakesTheButtonsAwayAndRunsAfterASecond()
+    public void StarterTakesTheButtonsAwayAndRunsAfterASecond()
     {
         Launch(1);
         Engine.Run(0.1f);
@@ -210,7 +210,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J12_SlowRunCostsAHundredDiamonds()
+    public void SlowRunCostsAHundredDiamonds()
     {
         Launch(1, level: 1, diamonds: 150);
         Engine.Run(0.1f);
@@ -221,7 +221,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J13_SkipLevelCostsAThousandDiamondsAndMovesToTheNextLevel()
+    public void SkipLevelCostsAThousandDiamondsAndMovesToTheNextLevel()
     {
         Launch(1, level: 1, diamonds: 1500);
         Engine.Run(0.1f);
@@ -234,7 +234,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J14_TapAtAJumpMarkerJumpsAndMarksIt()
+    public void TapAtAJumpMarkerJumpsAndMarksIt()
     {
         Launch(1);
         Click("starter");
@@ -264,7 +264,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J15_CoinAddsDiamondsAndFliesUp()
+    public void CoinAddsDiamondsAndFliesUp()
     {
         Launch(1);
         Click("starter");
@@ -279,7 +279,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J16_CheckpointSavesTheNextLevel()
+    public void CheckpointSavesTheNextLevel()
     {
         Launch(1);
         Click("starter");
@@ -295,7 +295,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J17_FinishStopsThePlayerAndLoadsTheMenu()
+    public void FinishStopsThePlayerAndLoadsTheMenu()
     {
         Launch(1, level: 46);
         Click("starter");
@@ -309,7 +309,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J18_FallRestartsTheLevel()
+    public void FallRestartsTheLevel()
     {
         Launch(1);
         Click("starter");
@@ -333,7 +333,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J19_TrackLaysStartRandomAndEmptyPiecesThenTheFinish()
+    public void TrackLaysStartRandomAndEmptyPiecesThenTheFinish()
     {
         Launch(1);
         var track = GameObject.Find("track").GetComponent<generisanje>();
@@ -349,7 +349,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J20_ScreenFittingAndFades()
+    public void ScreenFittingAndFades()
     {
         Launch(0, width: 1080);
         Engine.Frame();
