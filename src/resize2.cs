@@ -13,14 +13,12 @@ public class resize2 : UnityEngine.MonoBehaviour
 		float screenSize = UnityEngine.Screen.width;
 		// Same 720-pixel reference width, so 360 wide halves offsets and font size.
 		float scale = screenSize/720 ;
-		float scaled = myGUIText.pixelOffset.x * scale;
 		// Vector2 is a copy, so each edited component must be written back.
 		UnityEngine.Vector2 offset = myGUIText.pixelOffset;
-		offset.x = scaled;
+		offset.x *= scale;
 		myGUIText.pixelOffset = offset;
-		scaled = myGUIText.pixelOffset.y * scale;
 		offset = myGUIText.pixelOffset;
-		offset.y = scaled;
+		offset.y *= scale;
 		myGUIText.pixelOffset = offset;
 		// Font size truncates toward zero, e.g. 25 at factor 0.5 gives 12.
 		myGUIText.fontSize = (int)(myGUIText.fontSize * scale);
